@@ -95,6 +95,29 @@ namespace LorveDex.WeatherAX
 
 			}
 			remove {
+				System.Threading.Monitor.Enter(this);
+				try
+				{
+					if (m_ConnectionPoint == null)
+						return;
+
+					int			 nCnt = m_aEventSinkHelpers.Count;
+					_IWeatherGraphEvents_SinkHelper aSink;
+					for (int i=0; i < nCnt; i++)
+					{
+						aSink = (_IWeatherGraphEvents_SinkHelper)m_aEventSinkHelpers[i];
+						if (aSink.m_MouseActionDelegate != null && aSink.m_MouseActionDelegate.Equals(value))
+						{
+							m_ConnectionPoint.Unadvise(aSink.m_dwCookie);
+							m_aEventSinkHelpers.RemoveAt(i);
+							break;
+						}
+					}
+				}
+				finally
+				{
+					System.Threading.Monitor.Exit(this);
+				}
 			}
 		}
 		#endregion
