@@ -14,9 +14,9 @@ namespace LorveDex.WeatherAX
 
         
 		/// <include file='doc\AxGalvaRexGraph.uex' path='docs/doc[@for="_IWeatherGraphEvents_EventProvider._IWeatherGraphEvents_EventProvider"]/*' />
-		public _IWeatherGraphEvents_EventProvider (object obj1)
+		public _IWeatherGraphEvents_EventProvider (object connectionPointContainer)
 		{
-			m_ConnectionPointContainer  = (UCOMIConnectionPointContainer)obj1;
+			m_ConnectionPointContainer  = (UCOMIConnectionPointContainer)connectionPointContainer;
 
 		}
 
@@ -57,14 +57,11 @@ namespace LorveDex.WeatherAX
 		#region Implementation
 		private void Init()
 		{
-			UCOMIConnectionPoint tmp = null;
-			byte[] tmpBytes	= new byte[16] {45, 138, 249, 249, 173, 221, 162, 72, 
-											174, 21, 175, 48, 195, 129, 223, 147};
-			Guid tmpGuid	= new Guid(tmpBytes);
+			UCOMIConnectionPoint connectionPoint = null;
+			Guid eventsGuid	= typeof(_IWeatherGraphEvents).GUID;
 
-		
-			m_ConnectionPointContainer.FindConnectionPoint(ref tmpGuid, out tmp);
-			m_ConnectionPoint = tmp;
+			m_ConnectionPointContainer.FindConnectionPoint(ref eventsGuid, out connectionPoint);
+			m_ConnectionPoint = connectionPoint;
 			m_aEventSinkHelpers = new ArrayList();
 
 		}

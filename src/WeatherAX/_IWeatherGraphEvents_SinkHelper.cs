@@ -17,10 +17,10 @@ namespace LorveDex.WeatherAX
 		#region _IWeatherGraphEvents event handlers
 
 		/// <include file='doc\AxGalvaRexGraph.uex' path='docs/doc[@for="_IWeatherGraphEvents_SinkHelper._IWeatherGraphEvents.MouseAction"]/*' />
-		public void MouseAction(double num1) 
+		public void MouseAction(double dDate) 
 		{
 			if (m_MouseActionDelegate != null)
-				m_MouseActionDelegate(num1);
+				m_MouseActionDelegate(dDate);
 		}
 
 		#endregion
