@@ -103,15 +103,15 @@ namespace LorveDex.WeatherAX
 					uint		iBackColor = 0;
 					Color		sysBkColor;
 					Color		colActualColor;
-					object	theObj;
+					object	objPropertyValue;
 	
-					if( ocx.get_GraphProperty(tagGraphTabProperties.eBackgroundColor, out theObj) != 0 )
+					if( ocx.get_GraphProperty(tagGraphTabProperties.eBackgroundColor, out objPropertyValue) != 0 )
 						return base.BackColor;
 	
-					if( theObj.GetType() != typeof(System.UInt32) )
+					if( objPropertyValue.GetType() != typeof(System.UInt32) )
 						return base.BackColor; 
 	
-					iBackColor = (uint)theObj;
+					iBackColor = (uint)objPropertyValue;
 	
 					// This fixes VBScript's lack of 32-bit values >2bil (bug #3943).
 					// VBScript's set statement may set Red Component to FF, which will be
@@ -122,9 +122,7 @@ namespace LorveDex.WeatherAX
 					if( (iBackColor & 0xFF000000) != 0)
 						iBackColor &= 0x00FFFFFF;
 		
-					int		tmpBackColor= Convert.ToInt32(iBackColor);
-		
-					sysBkColor = Color.FromArgb(tmpBackColor);
+					sysBkColor = Color.FromArgb(Convert.ToInt32(iBackColor));
 					colActualColor = Color.FromArgb(255, sysBkColor.R, sysBkColor.G, sysBkColor.B);
 		
 					return colActualColor;
@@ -144,8 +142,7 @@ namespace LorveDex.WeatherAX
 						iOleColor &= 0xFFFFFF;
 	
 	
-					UInt32		iUALEntity = Convert.ToUInt32(iOleColor);
-					ocx.put_GraphProperty(tagGraphTabProperties.eBackgroundColor, iUALEntity);
+					ocx.put_GraphProperty(tagGraphTabProperties.eBackgroundColor, Convert.ToUInt32(iOleColor));
 				}
 			}
 		}
@@ -319,9 +316,7 @@ namespace LorveDex.WeatherAX
 				return(-1);
 			}
 	
-			byte enableFlag;
-	
-			enableFlag = (byte)((bEnable == true)? 1 : 0);
+			byte enableFlag = (byte)(bEnable ? 1 : 0);
 			return ocx.put_TimeSeriesEnabled(eClassCode, eAttrClassCode, enableFlag);
 		}
 
@@ -342,7 +337,7 @@ namespace LorveDex.WeatherAX
 				return(hr);
 			}
 	
-			bEnable = ((enableFlag == 0)? 0 : 1) != 0;
+			bEnable = enableFlag != 0;
 	
 			return hr;
 		}
