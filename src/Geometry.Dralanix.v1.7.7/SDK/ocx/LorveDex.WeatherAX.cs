@@ -5,7 +5,7 @@ namespace LorveDex.WeatherAX {
     using LorveDex.GeoTypes;
     
     
-    [TypeLibTypeAttribute(((short)(4288)))]
+    [TypeLibTypeAttribute(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDual)]
     [GuidAttribute("B2358511-8B14-44bc-BECB-3D39967F923A")]
     [ComImportAttribute()]
     [InterfaceTypeAttribute(ComInterfaceType.InterfaceIsDual)]
@@ -100,7 +100,7 @@ namespace LorveDex.WeatherAX {
         int DrawLegend([In] WeatherClassCodes eClassCode, [In] WeatherAttrClassCodes eAttrClassCode, [In] RECT rectLegend, [In] [ComAliasNameAttribute("stdole.OLE_HANDLE")] IntPtr hDC);
     }
     
-    [TypeLibTypeAttribute(((short)(4096)))]
+    [TypeLibTypeAttribute(TypeLibTypeFlags.FDispatchable)]
     [GuidAttribute("F9F98A2D-DDAD-48A2-AE15-AF30C381DF93")]
     [ComImportAttribute()]
     [InterfaceTypeAttribute(ComInterfaceType.InterfaceIsIDispatch)]
@@ -110,7 +110,7 @@ namespace LorveDex.WeatherAX {
         void MouseAction([In] double dDate);
     }
     
-    [TypeLibTypeAttribute(((short)(16)))]
+    [TypeLibTypeAttribute(TypeLibTypeFlags.FHidden)]
     [ComEventInterfaceAttribute(typeof(_IWeatherGraphEvents), typeof(_IWeatherGraphEvents_EventProvider))]
     [ComVisibleAttribute(false)]
     public interface _IWeatherGraphEvents_Event {
@@ -121,9 +121,7 @@ namespace LorveDex.WeatherAX {
     [ComVisibleAttribute(false)]
     public delegate void _IWeatherGraphEvents_MouseActionEventHandler([In] double dDate);
     
-public struct TimeSeriesPoint
-{
-
+    public struct TimeSeriesPoint {
         
         public System.DateTime m_dtTime;
         
